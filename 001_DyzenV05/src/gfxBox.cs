@@ -113,7 +113,7 @@ namespace Dyzen_V_0._5
         /// rows tall, e.g. column 10 in palette 9 gets 9 * 16 + 10 / 4 = 146. This needs colors to
         /// be at least 64 wide and 32 tall.
         /// </summary>
-        private void refreshPal()
+        public void refreshPal()
         {
             int j, i, len;
             j = 0;
@@ -425,7 +425,7 @@ namespace Dyzen_V_0._5
 
         protected override void OnPaint(PaintEventArgs pe)
         {
-            // Each paint uses a new buffer and CreateGraphics, not pe.Graphics.
+            // Each paint fills a new buffer and renders it onto pe.Graphics.
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true); //Supposed to be double buffer
             BufferedGraphicsContext context = new BufferedGraphicsContext();
             BufferedGraphics grafica = context.Allocate(CreateGraphics(), DisplayRectangle);
@@ -435,7 +435,7 @@ namespace Dyzen_V_0._5
             grafica.Graphics.DrawImageUnscaled(pixels, 0, 0); //Drawing the image
 
             grafica.Graphics.DrawRectangle(Pens.White, Seleccion);
-            grafica.Render(CreateGraphics()); //Copying the graphic to a new {graphic} and rendering it
+            grafica.Render(pe.Graphics); //Copying the graphic to a new {graphic} and rendering it
 
         }
 

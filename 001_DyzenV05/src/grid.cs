@@ -580,7 +580,7 @@ namespace Dyzen_V_0._5 {
                 current = dom;
                 myBuffer.Graphics.DrawRectangle (Pens.Red, new Rectangle (current.x, current.y, Dyzen.tilesize * Zoom, Dyzen.tilesize * Zoom));
             }
-            myBuffer.Render (this.CreateGraphics ());
+            myBuffer.Render (pe.Graphics);
         }
         /// <summary>
         /// Refresca la ventana mediante el método OnPaint

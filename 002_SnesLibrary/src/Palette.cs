@@ -65,6 +65,37 @@ namespace SnesLibrary
         }
         private string[] toHex = new string[] {"0","1","2","3","4","5","6","7","8","9","A","B","C","D","E","F"};
 
+        /// <summary>
+        /// The inverse of setRed: string k is palette row k, colour l at hex digits 2l and 2l+1.
+        /// </summary>
+        public string[] getRed()
+        {
+            return channelToHex(0);
+        }
+        public string[] getGreen()
+        {
+            return channelToHex(1);
+        }
+        public string[] getBlue()
+        {
+            return channelToHex(2);
+        }
+        private string[] channelToHex(int channel)
+        {
+            string[] ret = new string[16];
+            for (int k = 0; k < 16; k++)
+            {
+                ret[k] = "";
+                for (int l = 0; l < 16; l++)
+                {
+                    Color c = colors[l, k];
+                    int x = channel == 0 ? c.R : channel == 1 ? c.G : c.B;
+                    ret[k] += toHex[x / 16] + toHex[x % 16];
+                }
+            }
+            return ret;
+        }
+
 
 
         //constructores

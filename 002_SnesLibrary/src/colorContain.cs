@@ -54,6 +54,27 @@ namespace SnesLibrary
             }
             return clon;
         }
+        /// <summary>
+        /// The inverse of deserializar: one string per row y, one hex digit per x.
+        /// </summary>
+        public void getColor()
+        {
+            if (colors != null)
+                xmlColor = toRows(colors);
+            if (palettes != null)
+                xmlPalette = toRows(palettes);
+        }
+        private string[] toRows(int[,] values)
+        {
+            string[] rows = new string[values.GetLength(1)];
+            for (int l = 0; l < rows.Length; l++)
+            {
+                rows[l] = "";
+                for (int k = 0; k < values.GetLength(0); k++)
+                    rows[l] += s[values[k, l]];
+            }
+            return rows;
+        }
         public void deserializar()
         {
             

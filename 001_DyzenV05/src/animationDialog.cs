@@ -462,12 +462,14 @@ namespace Dyzen_V_0._5
             // storing.
             if (curFrT.Value > 255) curFrT.Value = 255;
             else if (curFrT.Value < 1) curFrT.Value = 1;
-            // Assumes an animation is selected; this handler reads curAnimat without a null check.
+            if (curAnimat == null) return;
             if (curAnimat.frames.Count > 0) curAnimat.frames[curFr.SelectedIndex].tiempo = (int)curFrT.Value;
         }
         #endregion
         private void curFr_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // A negative index means nothing is selected.
+            if (curFr.SelectedIndex < 0) return;
             // Setting these controls fires their handlers, which write the same values back into
             // the frame.
             curFrT.Value = (decimal)curAnimat.frames[curFr.SelectedIndex].tiempo;

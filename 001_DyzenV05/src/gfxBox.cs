@@ -471,7 +471,9 @@ namespace Dyzen_V_0._5
                 }
             }
             rec = false;
-            this.OnPaint(new PaintEventArgs(this.CreateGraphics(), this.DisplayRectangle));
+            // Without a window yet, the first paint message draws the bitmap. Creating the window
+            // here, before the box is in its parent, leaves a hidden box outside it under Mono.
+            if (IsHandleCreated) this.OnPaint(new PaintEventArgs(this.CreateGraphics(), this.DisplayRectangle));
             // Painting runs before getTiles, so tiles are rebuilt from colors after each redraw
             // unless getT is off.
             if (getT) getTiles();

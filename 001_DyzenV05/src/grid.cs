@@ -73,6 +73,8 @@ namespace Dyzen_V_0._5 {
             this.MouseDown += new System.Windows.Forms.MouseEventHandler (this.grid_MouseDown);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler (this.grid_MouseMove);
             this.MouseUp += new System.Windows.Forms.MouseEventHandler (this.grid_MouseUp);
+            this.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler (this.grid_KeyDown);
+            this.SetStyle (ControlStyles.Selectable, true);
             this.ClientSize = new Size (272 * Zoom, 272 * Zoom);
             this.Height = 272 * Zoom;
             this.Width = 272 * Zoom;
@@ -90,7 +92,8 @@ namespace Dyzen_V_0._5 {
             IEnumerator<tile> enu2 = (IEnumerator<tile>)f.tiles.GetEnumerator ();
             enu1.Reset ();
             while (enu1.MoveNext ()) {
-                enu2.Reset ();
+                // A new enumerator each time: the removal below changes the list.
+                enu2 = (IEnumerator<tile>)f.tiles.GetEnumerator ();
                 while (enu2.MoveNext ()) {
                     if (enu1.Current == enu2.Current) {
                         f.tiles.Remove (enu1.Current);
@@ -310,6 +313,7 @@ namespace Dyzen_V_0._5 {
         /// <param name="sender">Elemento que envía el evento</param>
         /// <param name="e">Contenido del evento</param>
         private void grid_MouseDown (object sender, System.Windows.Forms.MouseEventArgs e) {
+            this.Focus ();
             // Only idle (0) and selection-held (2) states accept a new press. MouseUp moves 1 and
             // 3 back to 2.
             if (state != 0 && state != 2) return;

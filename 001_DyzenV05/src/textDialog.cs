@@ -124,7 +124,7 @@ namespace Dyzen_V_0._5
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "textDialog";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Name";
             this.ResumeLayout(false);
             this.PerformLayout();

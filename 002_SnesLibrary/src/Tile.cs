@@ -59,7 +59,7 @@ namespace SnesLibrary
                     // The bitmap is scaled by integer division of the pixel coordinate by zoom,
                     // using the palette row chosen by curPal.
                     val = colors.colors[k / zoom, j / zoom];
-                    bp.SetPixel(k, j, palette.getColors()[palette.curPal, val]);
+                    bp.SetPixel(k, j, palette.getColors()[val, palette.curPal]);
                 }
             }
         }
@@ -84,8 +84,8 @@ namespace SnesLibrary
         }
 
         /// <summary>
-        /// Pixel data is shared, not copied. Flips, palette, priority and table keep default
-        /// values.
+        /// Pixel data is shared, not copied, and the priority is kept. Flips, palette and table keep
+        /// default values.
         /// </summary>
         public tile clone()
         {
@@ -95,6 +95,7 @@ namespace SnesLibrary
             clon.size = size;
             clon.tileN = tileN;
             clon.colors = colors;
+            clon.prior = prior;
             return clon;
         }
         

@@ -30,7 +30,7 @@ namespace SnesLibrary
             int j = 0;
             int x = 0;
 
-            for (int k = 0; k < bytes.Length; k += 32)
+            for (int k = 0; k < size * 64; k += 32)
             {
 
 

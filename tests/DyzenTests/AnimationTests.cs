@@ -13,16 +13,8 @@ namespace DyzenTests
     /// <summary>
     /// The animations dialog as the main window opens it.
     /// </summary>
-    public class AnimationTests : IDisposable
+    public class AnimationTests : windowTest
     {
-        Dyzen d = ui.start();
-
-        public void Dispose()
-        {
-            d.Close();
-            d.Dispose();
-        }
-
         /// <summary>
         /// Opens the dialog with the Animations button and runs what a user does in it; what fails
         /// in there closes the dialog and fails the test.

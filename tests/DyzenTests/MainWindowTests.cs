@@ -13,18 +13,8 @@ namespace DyzenTests
     /// <summary>
     /// The main window, its sheets, palette view, settings and frame editor.
     /// </summary>
-    public class MainWindowTests : IDisposable
+    public class MainWindowTests : windowTest
     {
-        Dyzen d = ui.start();
-        gfxBox sp1 = Dyzen.gfxPanel1.sp1;
-        grid g = Dyzen.grid1;
-
-        public void Dispose()
-        {
-            d.Close();
-            d.Dispose();
-        }
-
         static Bitmap drawn(Control c)
         {
             Bitmap b = new Bitmap(c.Parent.Width, c.Parent.Height);

@@ -11,18 +11,8 @@ namespace DyzenTests
     /// <summary>
     /// Frames, hitboxes, the dynamic SP4 graphics of each frame, and the project files.
     /// </summary>
-    public class ProjectTests : IDisposable
+    public class ProjectTests : windowTest
     {
-        Dyzen d = ui.start();
-        gfxBox sp1 = Dyzen.gfxPanel1.sp1;
-        grid g = Dyzen.grid1;
-
-        public void Dispose()
-        {
-            d.Close();
-            d.Dispose();
-        }
-
         void newFrame(string name, params Action<Form>[] more)
         {
             ui.answer(new[] { ui.name(name) }.Concat(more).ToArray());

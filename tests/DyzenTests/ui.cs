@@ -155,4 +155,20 @@ namespace DyzenTests
             return d;
         }
     }
+
+    /// <summary>
+    /// A test that starts the main window with the test palette and GFX, and closes it after.
+    /// </summary>
+    public abstract class windowTest : IDisposable
+    {
+        protected Dyzen d = ui.start();
+        protected gfxBox sp1 = Dyzen.gfxPanel1.sp1;
+        protected grid g = Dyzen.grid1;
+
+        public void Dispose()
+        {
+            d.Close();
+            d.Dispose();
+        }
+    }
 }

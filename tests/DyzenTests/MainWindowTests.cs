@@ -39,6 +39,9 @@ namespace DyzenTests
         [Fact]
         public void gfxFilesFillTheHalvesOfTheShownSheetAndOtherSizesAreRefused()
         {
+            // Each sheet shows its whole bitmap, so its last tile rows can be seen and picked.
+            foreach (gfxBox sheet in new[] { sp1, Dyzen.gfxPanel1.sp3, Dyzen.gfxPanel1.sp3D })
+                Assert.Equal(sheet.pixels.Size, sheet.Size);
             // Tile 0, pixel (1, 0): (0 + 1 + 0) % 15 + 1.
             Assert.Equal(2, sp1.colors[1, 0]);
             Assert.Equal(0, sp1.colors[1, 64]);

@@ -61,9 +61,9 @@ namespace SnesLibrary
         public static container deserializar(String path,List<frame> frs, tile[] t1, tile[] t2)
         {
             XmlSerializer x = new XmlSerializer(typeof(container));
-            StreamReader tx = new StreamReader(path);
-            container c = (container)x.Deserialize(tx);
-            tx.Close();
+            container c;
+            using (StreamReader tx = new StreamReader(path))
+                c = (container)x.Deserialize(tx);
 
             // Frames must be resolved before animations, because animation clones share the tile
             // lists built here.

@@ -129,7 +129,7 @@ namespace Dyzen_V_0._5
 
         private void fx_CheckedChanged(object sender, EventArgs e)
         {
-            if (curAnimat == null) return;
+            if (curAnimat == null || curFr.SelectedIndex < 0) return;
             curAnimat.frames[curFr.SelectedIndex].flipX = fx.Checked;
             // The flag is stored while playing, but the preview only changes when stopped, since
             // the timer redraws otherwise.
@@ -140,7 +140,7 @@ namespace Dyzen_V_0._5
 
         private void fy_CheckedChanged(object sender, EventArgs e)
         {
-            if (curAnimat == null) return;
+            if (curAnimat == null || curFr.SelectedIndex < 0) return;
             curAnimat.frames[curFr.SelectedIndex].flipY = fy.Checked;
             if (isPlaying) return;
             shower.pixels = getBP(curFr.SelectedIndex, fx.Checked, fy.Checked);
@@ -160,6 +160,7 @@ namespace Dyzen_V_0._5
             colorD.Reset();
             if (colorD.ShowDialog() != DialogResult.OK) return;
             back.BackColor = colorD.Color;
+            shower.backgroundcol.Dispose();
             shower.backgroundcol = new SolidBrush(back.BackColor);
             shower.Refresh();
         }
@@ -340,6 +341,7 @@ namespace Dyzen_V_0._5
                 else
                 {
                     curSel--;
+                    if (curSel >= curAnimat.frames.Count) curSel = curAnimat.frames.Count - 1;
                     if (curSel < 0)
                     {
                         if (con.Checked) curSel = curAnimat.frames.Count - 1;
@@ -422,6 +424,7 @@ namespace Dyzen_V_0._5
             stopTimer();
             // Stop rewinds the playback position but shows the frame selected in the list.
             curSel = 0;
+            if (curFr.SelectedIndex < 0) return;
             shower.pixels = getBP(curFr.SelectedIndex, curAnimat.frames[curFr.SelectedIndex].flipX, curAnimat.frames[curFr.SelectedIndex].flipY);
             shower.Refresh();
         }
@@ -445,7 +448,7 @@ namespace Dyzen_V_0._5
 
         private void delFr_Click(object sender, EventArgs e)
         {
-            if (curAn.Items.Count < 1) return;
+            if (curAn.Items.Count < 1 || curFr.SelectedIndex < 0) return;
             int curSe = curFr.SelectedIndex;
             curAnimat.frames.RemoveAt(curSe);
             curFr.Items.RemoveAt(curSe);
@@ -463,7 +466,7 @@ namespace Dyzen_V_0._5
             if (curFrT.Value > 255) curFrT.Value = 255;
             else if (curFrT.Value < 1) curFrT.Value = 1;
             if (curAnimat == null) return;
-            if (curAnimat.frames.Count > 0) curAnimat.frames[curFr.SelectedIndex].tiempo = (int)curFrT.Value;
+            if (curAnimat.frames.Count > 0 && curFr.SelectedIndex >= 0) curAnimat.frames[curFr.SelectedIndex].tiempo = (int)curFrT.Value;
         }
         #endregion
         private void curFr_SelectedIndexChanged(object sender, EventArgs e)
@@ -594,6 +597,7 @@ namespace Dyzen_V_0._5
             cols = new colorContain[len * 4];
             // Sixteen bitmaps per frame: the four flip variants at each of the four zoom levels,
             // in the order getBP expects.
+            if (bps != null) foreach (Bitmap old in bps) old.Dispose();
             bps = new Bitmap[len * 16];
             int cx = 0;
             int cy = 0;
@@ -778,7 +782,7 @@ namespace Dyzen_V_0._5
             shower.Height = cc2;
             //Ubicar los botones debajo de el recuadro de los frames
             panel1.Location = new Point((this.Width - panel1.Width) / 2, cc2 + 16);
-            shower.pixels = getBP(curFr.SelectedIndex, curAnimat.frames[curFr.SelectedIndex].flipX, curAnimat.frames[curFr.SelectedIndex].flipY);
+            if (curFr.SelectedIndex >= 0) shower.pixels = getBP(curFr.SelectedIndex, curAnimat.frames[curFr.SelectedIndex].flipX, curAnimat.frames[curFr.SelectedIndex].flipY);
             Refresh();
         }
 

@@ -131,6 +131,7 @@ namespace Dyzen_V_0._5
                     // fills the same rows.
                     j = len - 4;
                 }
+                j = len;
                 len+=4;
             }
             Refresh();
@@ -428,7 +429,7 @@ namespace Dyzen_V_0._5
             // Each paint fills a new buffer and renders it onto pe.Graphics.
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true); //Supposed to be double buffer
             BufferedGraphicsContext context = new BufferedGraphicsContext();
-            BufferedGraphics grafica = context.Allocate(CreateGraphics(), DisplayRectangle);
+            BufferedGraphics grafica = context.Allocate(pe.Graphics, DisplayRectangle);
 
             grafica.Graphics.FillRectangle(backgroundcol, DisplayRectangle); //Filling the background
 
@@ -436,6 +437,8 @@ namespace Dyzen_V_0._5
 
             grafica.Graphics.DrawRectangle(Pens.White, Seleccion);
             grafica.Render(pe.Graphics); //Copying the graphic to a new {graphic} and rendering it
+            grafica.Dispose();
+            context.Dispose();
 
         }
 
@@ -447,6 +450,7 @@ namespace Dyzen_V_0._5
             {
                 if (bpp == Bpps.Four)
                 {
+                    pixels.Dispose();
                     pixels = new Bitmap(colors.GetLength(0) * Zoom, colors.GetLength(1) * Zoom);
                     for (int i = 0; i < colors.GetLength(0) * Zoom; i++)
                         for (int j = 0; j < colors.GetLength(1) * Zoom; j++)
@@ -459,6 +463,7 @@ namespace Dyzen_V_0._5
                 }
                 else if (bpp == Bpps.Eigth)
                 {
+                    pixels.Dispose();
                     pixels = new Bitmap(colors.GetLength(0) * Zoom, colors.GetLength(1) * Zoom);
                     for (int i = 0; i < colors.GetLength(0) * Zoom; i++)
                         for (int j = 0; j < colors.GetLength(1) * Zoom; j++)
@@ -473,7 +478,7 @@ namespace Dyzen_V_0._5
             rec = false;
             // Without a window yet, the first paint message draws the bitmap. Creating the window
             // here, before the box is in its parent, leaves a hidden box outside it under Mono.
-            if (IsHandleCreated) this.OnPaint(new PaintEventArgs(this.CreateGraphics(), this.DisplayRectangle));
+            if (IsHandleCreated) using (Graphics g = this.CreateGraphics()) this.OnPaint(new PaintEventArgs(g, this.DisplayRectangle));
             // Painting runs before getTiles, so tiles are rebuilt from colors after each redraw
             // unless getT is off.
             if (getT) getTiles();

@@ -129,8 +129,12 @@ namespace Dyzen_V_0._5 {
             // within toHex.
             int x = (e.X - 128 * Zoom) / Zoom;
             int y = (e.Y - 128 * Zoom) / Zoom;
-            // The hex text shows the offset as one byte, so values above 255 are capped.
+            // The hex text shows the offset as one byte, so values above 255 and below -256 are
+            // capped.
             if (x > 255) x = 255;
+            if (x < -256) x = -256;
+            if (y > 255) y = 255;
+            if (y < -256) y = -256;
             int m1, m2;
             // For negative offsets the high digit is that of the two's complement byte. For
             // example, -1 gives $FF, -16 gives $F0 (the multiple of 16 needs the extra increment)
@@ -151,7 +155,6 @@ namespace Dyzen_V_0._5 {
                 m1 = 15 - m1;
                 if (y % 16 == 0) m1++;
             }
-            if (y > 255) y = 255;
             m2 = y % 16;
             m2 += 16;
             m2 %= 16;
@@ -247,6 +250,7 @@ namespace Dyzen_V_0._5 {
         /// Método para pintar el mapa 
         /// </summary>
         public void paintGraph () {
+            if (this.graph != null) this.graph.Dispose ();
             this.graph = new Bitmap (this.ClientRectangle.Width,
 				this.ClientRectangle.Height);
             int x = 0, y = 0, pixs = 0;
@@ -296,8 +300,8 @@ namespace Dyzen_V_0._5 {
                             // tilesize*Zoom - c - 1 inside the tile.
                             if (flipx) xcor = i + Dyzen.tilesize * Zoom - c - 1;
                             if (flipy) ycor = j + Dyzen.tilesize * Zoom - d - 1;
-                            if (xcor < this.ClientRectangle.Width && d + ycor < this.ClientRectangle.Height) {
-                                if (xcor > 0 && ycor > 0) {
+                            if (xcor < this.ClientRectangle.Width && ycor < this.ClientRectangle.Height) {
+                                if (xcor >= 0 && ycor >= 0) {
                                     graph.SetPixel (xcor, ycor, palette.getColors ()[current, mod.Current.pal]);
                                 }
                             }
@@ -491,7 +495,7 @@ namespace Dyzen_V_0._5 {
             currentContext = new BufferedGraphicsContext ();
             // Everything is drawn into an off-screen buffer and rendered in one step, so the grid
             // and boxes don't flicker over the tiles.
-            myBuffer = currentContext.Allocate (this.CreateGraphics (),
+            myBuffer = currentContext.Allocate (pe.Graphics,
 				this.DisplayRectangle);
             myBuffer.Graphics.FillRectangle (Brushes.DarkSlateGray, this.DisplayRectangle);
             if (graph != null)
@@ -578,6 +582,7 @@ namespace Dyzen_V_0._5 {
                         rect.Location = new Point (rect.Location.X, py + resta);
                     }
                     myBuffer.Graphics.DrawRectangle (pen, rect);
+                    pen.Dispose ();
                 }
             }
             foreach (tile dom in seleccionados) {
@@ -585,6 +590,8 @@ namespace Dyzen_V_0._5 {
                 myBuffer.Graphics.DrawRectangle (Pens.Red, new Rectangle (current.x, current.y, Dyzen.tilesize * Zoom, Dyzen.tilesize * Zoom));
             }
             myBuffer.Render (pe.Graphics);
+            myBuffer.Dispose ();
+            currentContext.Dispose ();
         }
         /// <summary>
         /// Refresca la ventana mediante el método OnPaint
@@ -592,8 +599,9 @@ namespace Dyzen_V_0._5 {
         public override void Refresh () {
             // Calls OnPaint directly, so the panel is redrawn at once instead of waiting for a
             // paint message.
-            OnPaint (new System.Windows.Forms.PaintEventArgs (
-				this.CreateGraphics (), this.DisplayRectangle));
+            using (Graphics g = this.CreateGraphics ())
+                OnPaint (new System.Windows.Forms.PaintEventArgs (
+				g, this.DisplayRectangle));
         }
         /// <summary>
         /// Dispose de la clase.

@@ -102,6 +102,22 @@ namespace DyzenTests
                 Assert.False(ad.isPlaying);
                 Assert.Equal(0, ad.curSel);
 
+                // A new animation has no frame to flip or delete.
+                ui.answer(ui.name("jump"));
+                ui.click(ad, "newAn");
+                ui.control<CheckBox>(ad, "fx").Checked = true;
+                ui.click(ad, "delFr");
+                ui.click(ad, "addFr");
+                // Reverse play goes on in a shorter animation from its last frame.
+                ui.control<ComboBox>(ad, "curAn").SelectedIndex = 0;
+                ui.control<ComboBox>(ad, "curFr").SelectedIndex = 2;
+                ui.click(ad, "invPlay");
+                ui.control<ComboBox>(ad, "curAn").SelectedIndex = 1;
+                tick(ad);
+                Assert.Equal(0, ad.curSel);
+                ui.click(ad, "stop");
+                ui.control<ComboBox>(ad, "curAn").SelectedIndex = 0;
+
                 ui.control<RadioButton>(ad, "ononce").Checked = true;
                 Assert.False(ad.curAnimat.continues);
                 ui.control<ComboBox>(ad, "zoom").SelectedIndex = 3;
@@ -119,9 +135,14 @@ namespace DyzenTests
 
                 ui.control<ComboBox>(ad, "curFr").SelectedIndex = 0;
                 ui.click(ad, "delFr");
+                // With no frame selected, time, zoom, stop and delete leave the frames as they are.
+                ui.control<NumericUpDown>(ad, "curFrT").Value = 9;
+                ui.control<ComboBox>(ad, "zoom").SelectedIndex = 1;
+                ui.click(ad, "play");
+                ui.click(ad, "stop");
+                ui.click(ad, "delFr");
                 Assert.Equal(new[] { 1, 2 }, ad.curAnimat.frames.Select(f => f.id));
-                ui.answer(ui.name("jump"));
-                ui.click(ad, "newAn");
+                ui.control<ComboBox>(ad, "curAn").SelectedIndex = 1;
                 ui.click(ad, "delAn");
                 ui.click(ad, "acp");
             });

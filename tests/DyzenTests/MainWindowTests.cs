@@ -34,6 +34,9 @@ namespace DyzenTests
             Assert.Equal(palette.getColors()[11, palette.curPal].ToArgb(), drawn(sp1).GetPixel(10, 80).ToArgb());
             ui.mouse(g, "MouseMove", MouseButtons.None, 256 + 34, 256 - 2);
             Assert.Equal("X Displacement: 17 - $11|Y Displacement: -1 - $FF", ui.control<Label>(d, "status").Text);
+            // Far outside the panel the offsets are capped to what one byte shows.
+            ui.mouse(g, "MouseMove", MouseButtons.Left, -600, 856);
+            Assert.Equal("X Displacement: -256 - $00|Y Displacement: 255 - $FF", ui.control<Label>(d, "status").Text);
         }
 
         [Fact]
@@ -68,6 +71,7 @@ namespace DyzenTests
             Assert.Equal(Color.FromArgb(48, 144, 207), palette.getColors()[3, 9]);
             // Row 9 of the palette is the view's second row, 16 pixels a colour.
             Assert.Equal(Color.FromArgb(48, 144, 207).ToArgb(), view.pixels.GetPixel(3 * 16 + 5, 16 + 5).ToArgb());
+            Assert.Equal(palette.getColors()[0, 8].ToArgb(), view.pixels.GetPixel(1, 1).ToArgb());
 
             ui.answer(ui.file(ui.pal("bad.pal", 300)), ui.ok);
             ui.click(d, "loadPal");

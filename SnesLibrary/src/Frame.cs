@@ -32,7 +32,7 @@ namespace SnesLibrary
         public List<hitbox> hitboxes = new List<hitbox>();
 
         [XmlArray("Hitboxes"), XmlArrayItem("HitBox")]
-        public hitbox[] hbs;
+        public hitbox[] hitboxesXml;
 
         public frame()
         {
@@ -40,7 +40,7 @@ namespace SnesLibrary
         public void prepSer()
         {
             if (this.colors != null)
-                this.colors.getColor(); 
+                this.colors.prepSer(); 
             tilesXml = tiles.ToArray();
 
             if (hitboxes == null)
@@ -51,7 +51,7 @@ namespace SnesLibrary
                 m.prepSer();
             }
 
-            hbs = hitboxes.ToArray();
+            hitboxesXml = hitboxes.ToArray();
         }
         /// <summary>
         /// Tiles get their pixel data by matching Tile_Number in t1 when Graphic_Table is set,
@@ -59,17 +59,15 @@ namespace SnesLibrary
         /// </summary>
         public void deserializar(tile[] t1, tile[] t2)
         {
-            tile gfxTile;
             foreach(tile m in tilesXml)
             {
                 if (m.tabla)
                 {
                     foreach (tile n in t1)
                     {
-                        gfxTile = n;
-                        if (m.tileN == gfxTile.tileN)
+                        if (m.tileN == n.tileN)
                         {
-                            m.colors = gfxTile.colors;
+                            m.colors = n.colors;
                             break;
                         }
                     }
@@ -78,10 +76,9 @@ namespace SnesLibrary
                 {
                     foreach (tile n in t2)
                     {
-                        gfxTile = n;
-                        if (m.tileN == gfxTile.tileN)
+                        if (m.tileN == n.tileN)
                         {
-                            m.colors = gfxTile.colors;
+                            m.colors = n.colors;
                             break;
                         }
                     }
@@ -90,8 +87,8 @@ namespace SnesLibrary
             
             // When the file has no hitboxes, the existing list from the field initializer is kept,
             // so the loop below never sees null.
-            if(hbs!=null)
-                hitboxes = hbs.ToList();
+            if(hitboxesXml!=null)
+                hitboxes = hitboxesXml.ToList();
             foreach (hitbox hb in hitboxes)
             {
                 hb.deserializar();
@@ -137,8 +134,8 @@ namespace SnesLibrary
         public static List<frame> getAllFrames(List<frame> frames, int zoom, int tileSize, bool flx, bool fly)
         {
             
-            int axinmax = 0;
-            int aynmax = 0;
+            int axisX = 0;
+            int axisY = 0;
             int n = 0;
             List<frame> retList = new List<frame>();
             
@@ -148,8 +145,8 @@ namespace SnesLibrary
             {
                 foreach (tile t in m.tiles)
                 {
-                    axinmax += t.x;
-                    aynmax += t.y;
+                    axisX += t.x;
+                    axisY += t.y;
                     n++;
                 }
                 retList.Add(m);                
@@ -158,17 +155,17 @@ namespace SnesLibrary
             // 256 * zoom after doubling.
             if (n != 0)
             {
-                axinmax = axinmax / n;
-                aynmax = aynmax / n;
+                axisX = axisX / n;
+                axisY = axisY / n;
             }
             else
             {
                
-                axinmax = 128 * zoom;
-                aynmax = 128 * zoom;
+                axisX = 128 * zoom;
+                axisY = 128 * zoom;
             }
-            axinmax *= 2;
-            aynmax *= 2;
+            axisX *= 2;
+            axisY *= 2;
 
             
 
@@ -184,7 +181,7 @@ namespace SnesLibrary
                     {
                         tile nuevo = new tile();
 
-                        nuevo.x = axinmax- tl.x;
+                        nuevo.x = axisX- tl.x;
                         nuevo.y = tl.y;
                         nuevo.tileN = tl.tileN;
                         nuevo.flipx = !tl.flipx;
@@ -201,7 +198,7 @@ namespace SnesLibrary
                         newhbx.height = hbox.height;
                         // Hitbox width is in unzoomed units while xdisp is zoomed. With axis 40,
                         // tileSize 8, zoom 1, xdisp 4 and width 6, the result is 40+8-4-6 = 38.
-                        newhbx.xdisp = axinmax + tileSize * zoom - hbox.xdisp - hbox.width * zoom;
+                        newhbx.xdisp = axisX + tileSize * zoom - hbox.xdisp - hbox.width * zoom;
                         newhbx.ydisp = hbox.ydisp;
                         newhbx.action = hbox.action;
                         clon.hitboxes.Add(newhbx);
@@ -220,7 +217,7 @@ namespace SnesLibrary
                         tile nuevo = new tile();
 
                         nuevo.x = tl.x;
-                        nuevo.y = aynmax- tl.y;
+                        nuevo.y = axisY- tl.y;
                         nuevo.tileN = tl.tileN;
                         nuevo.flipx = tl.flipx;
                         nuevo.flipy = !tl.flipy;
@@ -236,7 +233,7 @@ namespace SnesLibrary
                         newhbx.height = hbox.height;
                         newhbx.xdisp = hbox.xdisp;
                         // This is the same reflection as for X, using height and the Y axis.
-                        newhbx.ydisp = aynmax + tileSize * zoom - hbox.ydisp - hbox.height * zoom;
+                        newhbx.ydisp = axisY + tileSize * zoom - hbox.ydisp - hbox.height * zoom;
                         newhbx.action = hbox.action;
                         clon.hitboxes.Add(newhbx);
                     }
@@ -253,8 +250,8 @@ namespace SnesLibrary
                     {
                         tile nuevo = new tile();
 
-                        nuevo.x = axinmax- tl.x;
-                        nuevo.y = aynmax- tl.y;
+                        nuevo.x = axisX- tl.x;
+                        nuevo.y = axisY- tl.y;
                         nuevo.tileN = tl.tileN;
                         nuevo.flipx = !tl.flipx;
                         nuevo.flipy = !tl.flipy;
@@ -268,8 +265,8 @@ namespace SnesLibrary
                         hitbox newhbx = new hitbox();
                         newhbx.width = hbox.width;
                         newhbx.height = hbox.height;
-                        newhbx.xdisp = axinmax + tileSize * zoom - hbox.xdisp - hbox.width * zoom;
-                        newhbx.ydisp = aynmax + tileSize * zoom - hbox.ydisp - hbox.height * zoom;
+                        newhbx.xdisp = axisX + tileSize * zoom - hbox.xdisp - hbox.width * zoom;
+                        newhbx.ydisp = axisY + tileSize * zoom - hbox.ydisp - hbox.height * zoom;
                         newhbx.action = hbox.action;
                         clon.hitboxes.Add(newhbx);
                     }

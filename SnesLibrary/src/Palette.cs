@@ -24,7 +24,7 @@ namespace SnesLibrary
         /// Each of the 16 strings holds 32 uppercase hex digits, two per channel byte. String k,
         /// digit pair l/2 goes to colors[l/2, k].
         /// </summary>
-        public void setRed(string[] r, string[] g, string[] b)
+        public void setChannels(string[] r, string[] g, string[] b)
         {
             int x = 0;
             for (int k = 0; k < 16; k++)
@@ -66,7 +66,8 @@ namespace SnesLibrary
         private string[] toHex = new string[] {"0","1","2","3","4","5","6","7","8","9","A","B","C","D","E","F"};
 
         /// <summary>
-        /// The inverse of setRed: string k is palette row k, colour l at hex digits 2l and 2l+1.
+        /// The inverse of setChannels: string k is palette row k, colour l at hex digits 2l and
+        /// 2l+1.
         /// </summary>
         public string[] getRed()
         {
@@ -134,7 +135,7 @@ namespace SnesLibrary
                 for (int j = 0; j < instance.colors.GetLength(1); j++)
                 {
 
-                    instance.colors[j,k] = Color.FromArgb((int)b[ind],(int)b[ind+1],(int)b[ind+2]);
+                    instance.colors[j,k] = Color.FromArgb(b[ind],b[ind+1],b[ind+2]);
                     ind += 3;
                 }
             } 

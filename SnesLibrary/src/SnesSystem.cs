@@ -8,11 +8,11 @@ namespace SnesLibrary
     public class SnesSystem
     {
         /// <summary>
-        /// These are bytes per frame for each layout index. updater is how far the write offset
+        /// These are bytes per frame for each layout index. frameStep is how far the write offset
         /// moves per frame.
         /// </summary>
-        static int[] sizel = new int[] {512,1024,2048 };
-        static int[] updater = new int[] { 256, 1024, 2048 };
+        static int[] frameBytes = new int[] {512,1024,2048 };
+        static int[] frameStep = new int[] { 256, 1024, 2048 };
 
         /// <summary>
         /// The sheet is 128 pixels wide, so 16 tiles of 32 bytes fill one 8-pixel row every 512
@@ -59,7 +59,7 @@ namespace SnesLibrary
 
         static void obtainLine(int x, int y, byte[] b, int i, int[,] gfx)
         {
-            int[] temporal = new int[] { b[i], b[i + 1], b[i + 16], b[i + 17] };
+            int[] planes = new int[] { b[i], b[i + 1], b[i + 16], b[i + 17] };
 
             int b0, b1, b2, b3;
             int power = 128;
@@ -68,10 +68,10 @@ namespace SnesLibrary
             // index, 0-15.
             for (int k = 0; k < 8; k++)
             {
-                b0 = temporal[0] / power;
-                b1 = temporal[1] / power;
-                b2 = temporal[2] / power;
-                b3 = temporal[3] / power;
+                b0 = planes[0] / power;
+                b1 = planes[1] / power;
+                b2 = planes[2] / power;
+                b3 = planes[3] / power;
                 b0 = b0 % 2;
                 b1 = b1 % 2;
                 b2 = b2 % 2;
@@ -105,7 +105,7 @@ namespace SnesLibrary
                 int px = 0;
                 int py = 0;
 
-                for(int m = 0; m< sizel[ind]; m+=32)
+                for(int m = 0; m< frameBytes[ind]; m+=32)
                 {
                     if (ind != 0)
                     { 
@@ -138,11 +138,11 @@ namespace SnesLibrary
                     }
                     px += 8;
                 }
-                indice += updater[ind];
+                indice += frameStep[ind];
                 // Layout 0 puts frame tops side by side: frame 0 uses 0 and 512, frame 1 uses 256
                 // and 768. At 512 it then skips the used bottom row and jumps to 1024.
-                if (ind == 0 && indice % sizel[ind] == 0)
-                    indice += sizel[ind];
+                if (ind == 0 && indice % frameBytes[ind] == 0)
+                    indice += frameBytes[ind];
 
 
             }

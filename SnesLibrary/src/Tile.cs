@@ -10,7 +10,7 @@ namespace SnesLibrary
     [XmlRoot("Tile")]
     public class tile
     {
-        int[] fxL = new int[]{10,11,12,13,14,15};
+        int[] hexLetters = new int[]{10,11,12,13,14,15};
         [XmlAttribute("Palette")]
         public int pal = 0;
         
@@ -109,7 +109,7 @@ namespace SnesLibrary
             {
                 int ind = tileN[2] - 65;
 
-                return fxL[ind]*8;
+                return hexLetters[ind]*8;
 
             }
             return (tileN[2] - 48)*8;
@@ -121,7 +121,7 @@ namespace SnesLibrary
             {
                 int ind = tileN[1] - 65;
 
-                return fxL[ind]*8;
+                return hexLetters[ind]*8;
 
             }
             return (tileN[1] - 48)*8;

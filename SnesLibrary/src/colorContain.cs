@@ -19,8 +19,8 @@ namespace SnesLibrary
         
         public int[,] colors;
         [XmlIgnore]
-        string[] s = new string[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "A", "B", "C", "D", "E", "F" };
-        int[] fxL = new int[]{10,11,12,13,14,15};
+        string[] toHex = new string[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "A", "B", "C", "D", "E", "F" };
+        int[] hexLetters = new int[]{10,11,12,13,14,15};
         [XmlIgnore]
         public int[,] palettes;
 
@@ -57,7 +57,7 @@ namespace SnesLibrary
         /// <summary>
         /// The inverse of deserializar: one string per row y, one hex digit per x.
         /// </summary>
-        public void getColor()
+        public void prepSer()
         {
             if (colors != null)
                 xmlColor = toRows(colors);
@@ -71,7 +71,7 @@ namespace SnesLibrary
             {
                 rows[l] = "";
                 for (int k = 0; k < values.GetLength(0); k++)
-                    rows[l] += s[values[k, l]];
+                    rows[l] += toHex[values[k, l]];
             }
             return rows;
         }
@@ -90,7 +90,7 @@ namespace SnesLibrary
                         
                         // Indices are swapped on purpose: colors is [x, y], while the XML is
                         // row-major.
-                        colors[k, l] = getFx(xmlColor[l][k]);
+                        colors[k, l] = hexValue(xmlColor[l][k]);
                     }
                 }
 
@@ -103,7 +103,7 @@ namespace SnesLibrary
                     for (int l = 0; l < palettes.GetLength(1); l++)
                     {
 
-                        palettes[k, l] = getFx(xmlPalette[l][k]);
+                        palettes[k, l] = hexValue(xmlPalette[l][k]);
                     }
                 }
             }
@@ -111,15 +111,15 @@ namespace SnesLibrary
         }
         /// <summary>
         /// Reads one hex digit. Only '0'-'9' and uppercase 'A'-'F' map correctly; other letters
-        /// index outside fxL.
+        /// index outside hexLetters.
         /// </summary>
-        public int getFx(char c)
+        public int hexValue(char c)
         {
             if (c > '9')
             {
                 int ind = c - 65;
 
-                return fxL[ind];
+                return hexLetters[ind];
 
             }
             return c - 48;

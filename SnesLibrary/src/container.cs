@@ -81,7 +81,7 @@ namespace SnesLibrary
             // The palette is changed only when all three channel arrays are present, so a file
             // without a palette keeps the current colours.
             if (c.r != null && c.g != null && c.b != null)
-                SnesLibrary.palette.getInstance().setRed(c.r,c.g,c.b);
+                SnesLibrary.palette.getInstance().setChannels(c.r,c.g,c.b);
             
             return c;
 

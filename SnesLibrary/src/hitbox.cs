@@ -52,7 +52,7 @@ namespace SnesLibrary
         }
         public void deserializar()
         {
-            color = System.Drawing.Color.FromArgb((int)r, (int)g, (int)b);
+            color = System.Drawing.Color.FromArgb(r, g, b);
         }
         public Rectangle hitbox2Rect()
         {

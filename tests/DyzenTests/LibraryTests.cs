@@ -19,7 +19,7 @@ namespace DyzenTests
             string[] r = p.getRed(), g = p.getGreen(), b = p.getBlue();
             Assert.Equal("AB", r[10].Substring(6, 2));
             palette.getColors()[3, 10] = Color.Black;
-            p.setRed(r, g, b);
+            p.setChannels(r, g, b);
             Assert.Equal(Color.FromArgb(171, 5, 250), palette.getColors()[3, 10]);
             Assert.Equal(Color.FromArgb(32, 80, 223), palette.getColors()[2, 5]);
         }
@@ -30,7 +30,7 @@ namespace DyzenTests
             colorContain c = new colorContain();
             c.colors = new int[3, 2] { { 0, 15 }, { 10, 1 }, { 2, 3 } };
             c.palettes = new int[3, 2] { { 8, 9 }, { 8, 9 }, { 15, 9 } };
-            c.getColor();
+            c.prepSer();
             Assert.Equal(new[] { "0A2", "F13" }, c.xmlColor);
             colorContain back = new colorContain();
             back.xmlColor = c.xmlColor;

@@ -26,7 +26,7 @@ namespace Dyzen_V_0._5
         /// <summary>
         /// Zoom factors in the same order as the zoom combo entries.
         /// </summary>
-        private int[] z = new int[] { 1, 2, 4, 8 };//Valores de zoom
+        private int[] zoomFactors = new int[] { 1, 2, 4, 8 };//Valores de zoom
         /// <summary>
         /// Base interval in milliseconds for each Speed entry, from /8 to x8; each step halves the
         /// time.
@@ -181,7 +181,7 @@ namespace Dyzen_V_0._5
                 t.Reset();
                 while (t.MoveNext())
                 {
-                    if (((animation)t.Current).name == tx.Text1)
+                    if (t.Current.name == tx.Text1)
                     {
                         MessageBox.Show("This name is used by other frame");
                         return;
@@ -213,7 +213,7 @@ namespace Dyzen_V_0._5
                 t.Reset();
                 while (t.MoveNext())
                 {
-                    if (((animation)t.Current).name == tx.Text1)
+                    if (t.Current.name == tx.Text1)
                     {
                         MessageBox.Show("This name is used by other Animation");
                         return;
@@ -291,7 +291,7 @@ namespace Dyzen_V_0._5
         //Cambiar Zoom
         private void zoom_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Zoom = z[zoom.SelectedIndex];
+            Zoom = zoomFactors[zoom.SelectedIndex];
             zoomear();
         }
         #region CurFrame
@@ -349,9 +349,9 @@ namespace Dyzen_V_0._5
                     }
                     // In reverse play the wait uses the time of the frame before the new one,
                     // wrapping to the last frame when at 0.
-                    int dd = curSel - 1;
-                    if (dd < 0) dd = curAnimat.frames.Count - 1;
-                    tim.Interval = intervals[spd.SelectedIndex] * curAnimat.frames[dd].tiempo;
+                    int prevFrame = curSel - 1;
+                    if (prevFrame < 0) prevFrame = curAnimat.frames.Count - 1;
+                    tim.Interval = intervals[spd.SelectedIndex] * curAnimat.frames[prevFrame].tiempo;
                 }
                 shower.pixels = getBP(curSel, curAnimat.frames[curSel].flipX, curAnimat.frames[curSel].flipY);
                 shower.Refresh();
@@ -475,7 +475,7 @@ namespace Dyzen_V_0._5
             if (curFr.SelectedIndex < 0) return;
             // Setting these controls fires their handlers, which write the same values back into
             // the frame.
-            curFrT.Value = (decimal)curAnimat.frames[curFr.SelectedIndex].tiempo;
+            curFrT.Value = curAnimat.frames[curFr.SelectedIndex].tiempo;
             fx.Checked = curAnimat.frames[curFr.SelectedIndex].flipX;
             fy.Checked = curAnimat.frames[curFr.SelectedIndex].flipY;
             if (isPlaying) return;
@@ -521,38 +521,33 @@ namespace Dyzen_V_0._5
 
                 while (en.MoveNext())
                 {
-                    if (((tile)en.Current).x > maxX) maxX = ((tile)(en.Current)).x;
-                    if (((tile)en.Current).y > maxY) maxY = ((tile)(en.Current)).y;
-                    if (((tile)en.Current).x < minX) minX = ((tile)(en.Current)).x;
-                    if (((tile)en.Current).y < minY) minY = ((tile)(en.Current)).y;
+                    if (en.Current.x > maxX) maxX = en.Current.x;
+                    if (en.Current.y > maxY) maxY = en.Current.y;
+                    if (en.Current.x < minX) minX = en.Current.x;
+                    if (en.Current.y < minY) minY = en.Current.y;
                 }
             }
 
             //Centrar Frames
-            int c1 = 0;
-            int c2 = 0;
-            int c3 = 0;
+            int centerX = 0;
+            int centerY = 0;
+            int tileCount = 0;
 
-            frame fr;
-            tile tl;
             // The centre is averaged over every tile in Dyzen.frames, not the frames field; with
-            // no tiles c3 stays 0 and the centre stays at 0,0.
-            foreach (frame fr1 in Dyzen.frames) 
+            // no tiles tileCount stays 0 and the centre stays at 0,0.
+            foreach (frame fr in Dyzen.frames) 
             {
-                fr = fr1;
-            
-                foreach (tile tl1 in fr.tiles) 
+                foreach (tile tl in fr.tiles) 
                 {
-                    tl = tl1;
-                    c1 = c1 + tl.x;
-                    c2 = c2 + tl.y;
-                    c3++;
+                    centerX = centerX + tl.x;
+                    centerY = centerY + tl.y;
+                    tileCount++;
                 }
             }
-            if (c3 != 0)
+            if (tileCount != 0)
             {
-                c1 /= c3;
-                c2 /= c3;
+                centerX /= tileCount;
+                centerY /= tileCount;
             }
 
             // The real extents start from the plain ones and grow to include every mirrored tile
@@ -562,33 +557,31 @@ namespace Dyzen_V_0._5
             minYr = minY;
             maxYr = maxY;
 
-            foreach (frame fr1 in frames) 
+            foreach (frame fr in frames) 
             {
-                fr = fr1;
-                foreach (tile tl1 in fr.tiles) 
+                foreach (tile tl in fr.tiles) 
                 {
-                    tl = tl1;
-                    if (minXr > 2 * c1 - tl.x) minXr = (2 * c1 - tl.x);
-                    if (maxXr < 2 * c1 - tl.x) maxXr = (2 * c1 - tl.x);
-                    if (minYr > 2 * c2 - tl.y) minYr = (2 * c2 - tl.y);
-                    if (maxYr < 2 * c2 - tl.y) maxYr = (2 * c2 - tl.y);
+                    if (minXr > 2 * centerX - tl.x) minXr = (2 * centerX - tl.x);
+                    if (maxXr < 2 * centerX - tl.x) maxXr = (2 * centerX - tl.x);
+                    if (minYr > 2 * centerY - tl.y) minYr = (2 * centerY - tl.y);
+                    if (maxYr < 2 * centerY - tl.y) maxYr = (2 * centerY - tl.y);
                 }
             }
 
             //Anchos y Largos Máximos
-            int cc1 = maxXr + Dyzen.tilesize * Zoom - minXr;
-            int cc2 = maxYr + Dyzen.tilesize * Zoom - minYr;
+            int boxWidth = maxXr + Dyzen.tilesize * Zoom - minXr;
+            int boxHeight = maxYr + Dyzen.tilesize * Zoom - minYr;
 
             //Tamaño de la Ventana
-            this.Width = Math.Max(cc1, panel1.Width) + 16;
-            this.Height = panel1.Height + cc2 + 56;
+            this.Width = Math.Max(boxWidth, panel1.Width) + 16;
+            this.Height = panel1.Height + boxHeight + 56;
             //Tamaño de la ventana de mostrar los frames
-            shower.Location = new Point((this.Width - cc1) / 2, 8);
-            shower.Width = cc1;
-            shower.Height = cc2;
+            shower.Location = new Point((this.Width - boxWidth) / 2, 8);
+            shower.Width = boxWidth;
+            shower.Height = boxHeight;
             shower.backgroundcol = new SolidBrush(back.BackColor);
             //Ubicar los botones debajo de el recuadro de los frames
-            panel1.Location = new Point((this.Width - panel1.Width) / 2, cc2 + 16);
+            panel1.Location = new Point((this.Width - panel1.Width) / 2, boxHeight + 16);
 
             //Centramiento
             int len = frames.Length;
@@ -605,29 +598,30 @@ namespace Dyzen_V_0._5
             for (int j = 0; j < len; j++)
             {
                 cols[j] = new colorContain();
-                cols[j].colors = new int[cc1 / Zoom, cc2 / Zoom];
-                cols[j].palettes = new int[cc1 / Zoom, cc2 / Zoom];
+                cols[j].colors = new int[boxWidth / Zoom, boxHeight / Zoom];
+                cols[j].palettes = new int[boxWidth / Zoom, boxHeight / Zoom];
                 cols[j + len] = new colorContain();
-                cols[j + len].colors = new int[cc1 / Zoom, cc2 / Zoom];
-                cols[j + len].palettes = new int[cc1 / Zoom, cc2 / Zoom];
+                cols[j + len].colors = new int[boxWidth / Zoom, boxHeight / Zoom];
+                cols[j + len].palettes = new int[boxWidth / Zoom, boxHeight / Zoom];
                 cols[j + 2 * len] = new colorContain();
-                cols[j + 2 * len].colors = new int[cc1 / Zoom, cc2 / Zoom];
-                cols[j + 2 * len].palettes = new int[cc1 / Zoom, cc2 / Zoom];
+                cols[j + 2 * len].colors = new int[boxWidth / Zoom, boxHeight / Zoom];
+                cols[j + 2 * len].palettes = new int[boxWidth / Zoom, boxHeight / Zoom];
                 cols[j + 3 * len] = new colorContain();
-                cols[j + 3 * len].colors = new int[cc1 / Zoom, cc2 / Zoom];
-                cols[j + 3 * len].palettes = new int[cc1 / Zoom, cc2 / Zoom];
+                cols[j + 3 * len].colors = new int[boxWidth / Zoom, boxHeight / Zoom];
+                cols[j + 3 * len].palettes = new int[boxWidth / Zoom, boxHeight / Zoom];
                 en = frames[j].tiles.GetEnumerator();
                 en.Reset();
                 while (en.MoveNext())
                 {
-                    cx = ((tile)en.Current).x;
-                    cy = ((tile)en.Current).y;
-                    bool to = !((tile)en.Current).flipx;
-                    bool to1 = !((tile)en.Current).flipy;
-                    // The mirrored position reflects the tile about the average tile centre (c1,
-                    // c2), so 2 * c1 - x; with c1 = 40 and x = 50 the mirrored x is 30.
-                    cx = (2 * c1 - cx);
-                    cy = (2 * c2 - cy);
+                    cx = en.Current.x;
+                    cy = en.Current.y;
+                    bool mirrorFlipX = !en.Current.flipx;
+                    bool mirrorFlipY = !en.Current.flipy;
+                    // The mirrored position reflects the tile about the average tile centre
+                    // (centerX, centerY), so 2 * centerX - x; with centerX = 40 and x = 50 the
+                    // mirrored x is 30.
+                    cx = (2 * centerX - cx);
+                    cy = (2 * centerY - cy);
                     for (int k = 0; k < Dyzen.tilesize; k++)
                     {
                         for (int f = 0; f < Dyzen.tilesize; f++)
@@ -635,25 +629,25 @@ namespace Dyzen_V_0._5
 
                             // Tile positions are divided by Zoom because the colour grids are
                             // built at zoom 1, while the extents come from screen-space values.
-                            int k1 = (k + (((tile)en.Current).x - minXr) / Zoom);
-                            if (((tile)en.Current).flipx) k1 = (((tile)en.Current).x - minXr) / Zoom + Dyzen.tilesize - k - 1;
-                            int f1 = (f + (((tile)en.Current).y - minYr) / Zoom);
-                            if (((tile)en.Current).flipy) f1 = (((tile)en.Current).y - minYr) / Zoom + Dyzen.tilesize - f - 1;
+                            int k1 = (k + (en.Current.x - minXr) / Zoom);
+                            if (en.Current.flipx) k1 = (en.Current.x - minXr) / Zoom + Dyzen.tilesize - k - 1;
+                            int f1 = (f + (en.Current.y - minYr) / Zoom);
+                            if (en.Current.flipy) f1 = (en.Current.y - minYr) / Zoom + Dyzen.tilesize - f - 1;
                             int k2 = (k + (cx - minXr) / Zoom);
                             // The mirrored copy reverses the pixel order of the tile unless the
                             // tile was already flipped, so a flipped tile comes out unflipped in
                             // the mirrored view.
-                            if (to) k2 = (cx - minXr) / Zoom + Dyzen.tilesize - k - 1;
+                            if (mirrorFlipX) k2 = (cx - minXr) / Zoom + Dyzen.tilesize - k - 1;
                             int f2 = (f + (cy - minYr) / Zoom);
-                            if (to1) f2 = (cy - minYr) / Zoom + Dyzen.tilesize - f - 1;
+                            if (mirrorFlipY) f2 = (cy - minYr) / Zoom + Dyzen.tilesize - f - 1;
                             if (Dyzen.projType == 0)
                             {
-                                if (((tile)en.Current).colors.colors[k, f] != 0)
+                                if (en.Current.colors.colors[k, f] != 0)
                                 {
-                                    cols[j].colors[k1, f1] = ((tile)en.Current).colors.colors[k, f];
-                                    cols[j + len].colors[k2, f1] = ((tile)en.Current).colors.colors[k, f];
-                                    cols[j + 2 * len].colors[k1, f2] = ((tile)en.Current).colors.colors[k, f];
-                                    cols[j + 3 * len].colors[k2, f2] = ((tile)en.Current).colors.colors[k, f];
+                                    cols[j].colors[k1, f1] = en.Current.colors.colors[k, f];
+                                    cols[j + len].colors[k2, f1] = en.Current.colors.colors[k, f];
+                                    cols[j + 2 * len].colors[k1, f2] = en.Current.colors.colors[k, f];
+                                    cols[j + 3 * len].colors[k2, f2] = en.Current.colors.colors[k, f];
                                 }
                             }
                             else
@@ -662,19 +656,19 @@ namespace Dyzen_V_0._5
                                 // In non-zero project types, tiles marked with tabla whose second
                                 // name character is '8' or above take their pixels from the
                                 // frame's own colour grid instead of the tile's.
-                                if (((tile)en.Current).colors.colors[k, f] != 0 && (!((tile)en.Current).tabla || ((tile)en.Current).tileN[1] < '8'))
+                                if (en.Current.colors.colors[k, f] != 0 && (!en.Current.tabla || en.Current.tileN[1] < '8'))
                                 {
-                                    cols[j].colors[k1, f1] = ((tile)en.Current).colors.colors[k, f];
-                                    cols[j + len].colors[k2, f1] = ((tile)en.Current).colors.colors[k, f];
-                                    cols[j + 2 * len].colors[k1, f2] = ((tile)en.Current).colors.colors[k, f];
-                                    cols[j + 3 * len].colors[k2, f2] = ((tile)en.Current).colors.colors[k, f];
+                                    cols[j].colors[k1, f1] = en.Current.colors.colors[k, f];
+                                    cols[j + len].colors[k2, f1] = en.Current.colors.colors[k, f];
+                                    cols[j + 2 * len].colors[k1, f2] = en.Current.colors.colors[k, f];
+                                    cols[j + 3 * len].colors[k2, f2] = en.Current.colors.colors[k, f];
                                 }
                                 else
                                 {
-                                    int l1 = (((tile)en.Current).getFx());
+                                    int l1 = en.Current.getFx();
                                     // The Y from getFY is offset by 64 before indexing the frame
                                     // colour grid; the X from getFx is used as is.
-                                    int l2 = (((tile)en.Current).getFY() - 64);
+                                    int l2 = en.Current.getFY() - 64;
                                     if (frames[j].colors != null && frames[j].colors.colors != null && frames[j].colors.colors[l1 + k, l2 + f] != 0)
                                     {
                                         cols[j].colors[k1, f1] = frames[j].colors.colors[l1 + k, l2 + f];
@@ -689,22 +683,22 @@ namespace Dyzen_V_0._5
 
                             // The palette is written for every pixel, including transparent ones,
                             // but the bitmap pass only draws pixels whose colour is non-zero.
-                            cols[j].palettes[k1, f1] = ((tile)en.Current).pal;
-                            cols[j + len].palettes[k2, f1] = ((tile)en.Current).pal;
-                            cols[j + 2 * len].palettes[k1, f2] = ((tile)en.Current).pal;
-                            cols[j + 3 * len].palettes[k2, f2] = ((tile)en.Current).pal;
+                            cols[j].palettes[k1, f1] = en.Current.pal;
+                            cols[j + len].palettes[k2, f1] = en.Current.pal;
+                            cols[j + 2 * len].palettes[k1, f2] = en.Current.pal;
+                            cols[j + 3 * len].palettes[k2, f2] = en.Current.pal;
                         }
                     }
                 }
-                int c11 = cc1 / Zoom;
-                int c22 = cc2 / Zoom;
-                bps[j] = new Bitmap(c11, c22);
-                bps[j + len] = new Bitmap(c11, c22);
-                bps[j + 2 * len] = new Bitmap(c11, c22);
-                bps[j + 3 * len] = new Bitmap(c11, c22);
-                for (int k = 0; k < c11; k++)
+                int bpWidth = boxWidth / Zoom;
+                int bpHeight = boxHeight / Zoom;
+                bps[j] = new Bitmap(bpWidth, bpHeight);
+                bps[j + len] = new Bitmap(bpWidth, bpHeight);
+                bps[j + 2 * len] = new Bitmap(bpWidth, bpHeight);
+                bps[j + 3 * len] = new Bitmap(bpWidth, bpHeight);
+                for (int k = 0; k < bpWidth; k++)
                 {
-                    for (int f = 0; f < c22; f++)
+                    for (int f = 0; f < bpHeight; f++)
                     {
                         // Colour 0 is treated as transparent and left unset, so the bitmap keeps
                         // its default empty pixel there.
@@ -728,18 +722,18 @@ namespace Dyzen_V_0._5
                 }
                 // Larger zoom levels are produced by scaling the zoom 1 bitmap, at 2, 4 and 8
                 // times its size.
-                bps[j + 4 * len] = new Bitmap(bps[j], c11 * 2, c22 * 2);
-                bps[j + 8 * len] = new Bitmap(bps[j], c11 * 4, c22 * 4);
-                bps[j + 12 * len] = new Bitmap(bps[j], c11 * 8, c22 * 8);
-                bps[j + 5 * len] = new Bitmap(bps[j + len], c11 * 2, c22 * 2);
-                bps[j + 9 * len] = new Bitmap(bps[j + len], c11 * 4, c22 * 4);
-                bps[j + 13 * len] = new Bitmap(bps[j + len], c11 * 8, c22 * 8);
-                bps[j + 6 * len] = new Bitmap(bps[j + 2 * len], c11 * 2, c22 * 2);
-                bps[j + 10 * len] = new Bitmap(bps[j + 2 * len], c11 * 4, c22 * 4);
-                bps[j + 14 * len] = new Bitmap(bps[j + 2 * len], c11 * 8, c22 * 8);
-                bps[j + 7 * len] = new Bitmap(bps[j + 3 * len], c11 * 2, c22 * 2);
-                bps[j + 11 * len] = new Bitmap(bps[j + 3 * len], c11 * 4, c22 * 4);
-                bps[j + 15 * len] = new Bitmap(bps[j + 3 * len], c11 * 8, c22 * 8);
+                bps[j + 4 * len] = new Bitmap(bps[j], bpWidth * 2, bpHeight * 2);
+                bps[j + 8 * len] = new Bitmap(bps[j], bpWidth * 4, bpHeight * 4);
+                bps[j + 12 * len] = new Bitmap(bps[j], bpWidth * 8, bpHeight * 8);
+                bps[j + 5 * len] = new Bitmap(bps[j + len], bpWidth * 2, bpHeight * 2);
+                bps[j + 9 * len] = new Bitmap(bps[j + len], bpWidth * 4, bpHeight * 4);
+                bps[j + 13 * len] = new Bitmap(bps[j + len], bpWidth * 8, bpHeight * 8);
+                bps[j + 6 * len] = new Bitmap(bps[j + 2 * len], bpWidth * 2, bpHeight * 2);
+                bps[j + 10 * len] = new Bitmap(bps[j + 2 * len], bpWidth * 4, bpHeight * 4);
+                bps[j + 14 * len] = new Bitmap(bps[j + 2 * len], bpWidth * 8, bpHeight * 8);
+                bps[j + 7 * len] = new Bitmap(bps[j + 3 * len], bpWidth * 2, bpHeight * 2);
+                bps[j + 11 * len] = new Bitmap(bps[j + 3 * len], bpWidth * 4, bpHeight * 4);
+                bps[j + 15 * len] = new Bitmap(bps[j + 3 * len], bpWidth * 8, bpHeight * 8);
             }
             //Agregar Todos los Frames a la lista
             for (int i = 0; i < frames.Length; i++)
@@ -757,8 +751,8 @@ namespace Dyzen_V_0._5
             else curAn.Text = "";
 
             //Centrar Mapa
-            shower.colors = new int[cc1 / Zoom, cc2 / Zoom];
-            shower.pixels = new Bitmap( cc1, cc2);
+            shower.colors = new int[boxWidth / Zoom, boxHeight / Zoom];
+            shower.pixels = new Bitmap( boxWidth, boxHeight);
             Refresh();
 
         }
@@ -770,18 +764,18 @@ namespace Dyzen_V_0._5
             if (curAnimat.frames.Count < 1) return;
             // Sizes are recomputed from the zoom 1 grid times the new factor, so start must have
             // run first.
-            int cc1 = Zoom * cols[0].colors.GetLength(0);
-            int cc2 = Zoom * cols[0].colors.GetLength(1);
+            int boxWidth = Zoom * cols[0].colors.GetLength(0);
+            int boxHeight = Zoom * cols[0].colors.GetLength(1);
             //Tamaño de la Ventana
 
-            this.Width = Math.Max(cc1, panel1.Width) + 16;
-            this.Height = panel1.Height + cc2 + 56;
+            this.Width = Math.Max(boxWidth, panel1.Width) + 16;
+            this.Height = panel1.Height + boxHeight + 56;
             //Tamaño de la ventana de mostrar los frames
-            shower.Location = new Point((this.Width - cc1) / 2, 8);
-            shower.Width = cc1;
-            shower.Height = cc2;
+            shower.Location = new Point((this.Width - boxWidth) / 2, 8);
+            shower.Width = boxWidth;
+            shower.Height = boxHeight;
             //Ubicar los botones debajo de el recuadro de los frames
-            panel1.Location = new Point((this.Width - panel1.Width) / 2, cc2 + 16);
+            panel1.Location = new Point((this.Width - panel1.Width) / 2, boxHeight + 16);
             if (curFr.SelectedIndex >= 0) shower.pixels = getBP(curFr.SelectedIndex, curAnimat.frames[curFr.SelectedIndex].flipX, curAnimat.frames[curFr.SelectedIndex].flipY);
             Refresh();
         }

@@ -82,13 +82,13 @@ namespace Dyzen_V_0._5
         }
         public void paletteGFX()
         {
-            this.MouseClick += new MouseEventHandler(click);
-            this.MouseDoubleClick += new MouseEventHandler(DoubleClick);
+            this.MouseClick += new MouseEventHandler(paletteClick);
+            this.MouseDoubleClick += new MouseEventHandler(paletteDoubleClick);
         }
         /// <summary>
         /// Each palette cell is 16x16 screen pixels, and panel row r edits palette r + 8.
         /// </summary>
-        private void DoubleClick(object sender, MouseEventArgs e)
+        private void paletteDoubleClick(object sender, MouseEventArgs e)
         {
             int x = e.X;
             int y = e.Y;
@@ -136,7 +136,7 @@ namespace Dyzen_V_0._5
             }
             Refresh();
         }
-        public void click(Object sender, MouseEventArgs e)
+        public void paletteClick(Object sender, MouseEventArgs e)
         {
             int x = e.X;
             int y = e.Y;

@@ -88,12 +88,12 @@ namespace Dyzen_V_0._5 {
         /// <param name="e">Evento enviado con la tecla presionada</param>
         private void grid_KeyDown (object sender,
 			System.Windows.Forms.PreviewKeyDownEventArgs e) {
-            IEnumerator<tile> enu1 = (IEnumerator<tile>)seleccionados.GetEnumerator ();
-            IEnumerator<tile> enu2 = (IEnumerator<tile>)f.tiles.GetEnumerator ();
+            IEnumerator<tile> enu1 = seleccionados.GetEnumerator ();
+            IEnumerator<tile> enu2 = f.tiles.GetEnumerator ();
             enu1.Reset ();
             while (enu1.MoveNext ()) {
                 // A new enumerator each time: the removal below changes the list.
-                enu2 = (IEnumerator<tile>)f.tiles.GetEnumerator ();
+                enu2 = f.tiles.GetEnumerator ();
                 while (enu2.MoveNext ()) {
                     if (enu1.Current == enu2.Current) {
                         f.tiles.Remove (enu1.Current);
@@ -112,7 +112,7 @@ namespace Dyzen_V_0._5 {
 		/// <param name="sender">objeto que aventó el botón</param>
 		/// <param name="e">Contenido del evento</param>
         private void grid_MouseUp (object sender, System.Windows.Forms.MouseEventArgs e) {
-            if (!(e.Button.CompareTo (MouseButtons.Left) == 0)) return;
+            if (e.Button != MouseButtons.Left) return;
             if (state == 0 || state == 2) return;
             this.state = this.states[this.state];
 
@@ -162,13 +162,13 @@ namespace Dyzen_V_0._5 {
             d.setMP ("X Displacement: " + x + tras1 + "|Y Displacement: " + y + tras2);
             // Only a left drag expands or moves anything. A plain move just updates the offset
             // text.
-            if (!(e.Button.CompareTo (MouseButtons.Left) == 0)) return;
+            if (e.Button != MouseButtons.Left) return;
             if (state == 0 || state == 2) return;
             // State 1 is an active rubber band or hitbox drag. State 3 is a drag of the selected
             // tiles.
             if (state == 1) {
                 if (Dyzen.hbp.Drawhitbox && Dyzen.hbp.hitboxcb.Items.Count > 0) {
-                    this.expanddong (e);
+                    this.expandHitbox (e);
                 } else {
                     this.expand (e);
                 }
@@ -179,7 +179,7 @@ namespace Dyzen_V_0._5 {
         /// Expande un hitbox mientras el botón del mouse esté presionado
         /// </summary>
         /// <param name="e">Contenido del evento</param>
-        private void expanddong (System.Windows.Forms.MouseEventArgs e) {
+        private void expandHitbox (System.Windows.Forms.MouseEventArgs e) {
             // Uses the hitbox picked in the combo box. MouseDown set its anchor when the drag
             // started.
             hitbox hbc = Dyzen.hbp.hbs[Dyzen.hbp.hitboxcb.SelectedIndex];
@@ -267,7 +267,7 @@ namespace Dyzen_V_0._5 {
                 x /= pixs;
                 y /= pixs;
             }
-            IEnumerator<tile> mod = (IEnumerator<tile>)f.tiles.GetEnumerator ();
+            IEnumerator<tile> mod = f.tiles.GetEnumerator ();
             mod.Reset ();
             int current = 0, xcor = 0, ycor = 0;
             int i = 0, j = 0;
@@ -339,7 +339,7 @@ namespace Dyzen_V_0._5 {
                 hbc.height = Dyzen.Accuracy;
                 this.state = 1;
                 Refresh ();
-            } else if (e.Button.CompareTo (MouseButtons.Right) == 0) {
+            } else if (e.Button == MouseButtons.Right) {
                 x = e.X;
                 y = e.Y;
                 x /= Dyzen.Accuracy * Zoom;
@@ -348,7 +348,7 @@ namespace Dyzen_V_0._5 {
                 y *= Dyzen.Accuracy * Zoom;
                 if (x < 0) x = 0;
                 if (y < 0) y = 0;
-                IEnumerator<tile> ie = (IEnumerator<tile>)Dyzen.Selectlist.GetEnumerator ();
+                IEnumerator<tile> ie = Dyzen.Selectlist.GetEnumerator ();
                 // With an empty Selectlist both maxima stay at int.MinValue, neither clamp fires
                 // and nothing is pasted.
                 int maxx = int.MinValue;
@@ -393,7 +393,7 @@ namespace Dyzen_V_0._5 {
                 }
                 paintGraph ();
                 Refresh ();
-            } else if (e.Button.CompareTo (MouseButtons.Left) == 0) {
+            } else if (e.Button == MouseButtons.Left) {
                 // A click away from every selected tile drops the selection and starts a new
                 // rubber band. A click on one of them starts a drag.
                 if (this.state == 2) {
@@ -434,7 +434,7 @@ namespace Dyzen_V_0._5 {
         /// <param name="y">Desplazamiento en Y</param>
         /// <returns>Devuelve si el punto colisiona con un tile seleccionado</returns>
         public bool colisionaCon (int x, int y) {
-            IEnumerator<tile> ie = (IEnumerator<tile>)seleccionados.GetEnumerator ();
+            IEnumerator<tile> ie = seleccionados.GetEnumerator ();
             ie.Reset ();
             while (ie.MoveNext ()) {
                 // Only selected tiles are tested. An empty selection always gives false.
@@ -451,7 +451,7 @@ namespace Dyzen_V_0._5 {
         /// <param name="x">Desplazamiento en X</param>
         /// <param name="y">Desplazamiento en Y</param>
         public void moveSeleccion (int x, int y) {
-            // The target is snapped to the grid like the pointer in expanddong.
+            // The target is snapped to the grid like the pointer in expandHitbox.
             x /= Dyzen.Accuracy * Zoom;
             x *= Dyzen.Accuracy * Zoom;
             y /= Dyzen.Accuracy * Zoom;
@@ -459,7 +459,7 @@ namespace Dyzen_V_0._5 {
             if (x < 0) x = 0;
             if (y < 0) y = 0;
             this.rec.Location = new Point (x, y);
-            IEnumerator<tile> ie = (IEnumerator<tile>)this.seleccionados.GetEnumerator ();
+            IEnumerator<tile> ie = this.seleccionados.GetEnumerator ();
             ie.Reset ();
             int minx = int.MaxValue, miny = int.MaxValue;
             int maxx = int.MinValue, maxy = int.MinValue;
@@ -533,37 +533,34 @@ namespace Dyzen_V_0._5 {
 
             // Marks the origin that MouseMove measures offsets from.
             myBuffer.Graphics.DrawRectangle (Pens.White, new Rectangle (128 * Zoom, 128 * Zoom, Dyzen.tilesize * Zoom, Dyzen.tilesize * Zoom));
-            int minx = 0, miny = 0, num = 0;
-            tile current;
+            int axisX = 0, axisY = 0, num = 0;
             foreach (frame fr in Dyzen.frames) {
-                foreach (tile dom in fr.tiles) {
-                    current = dom;
-                    minx += current.x;
-                    miny += current.y;
+                foreach (tile current in fr.tiles) {
+                    axisX += current.x;
+                    axisY += current.y;
                     num++;
                 }
             }
             // The average tile position across all frames is the same mirror axis as in
             // paintGraph. With no tiles it falls back to the origin marker.
             if (num != 0) {
-                minx /= num;
-                miny /= num;
+                axisX /= num;
+                axisY /= num;
             } else {
-                minx = 128 * Zoom;
-                miny = 128 * Zoom;
+                axisX = 128 * Zoom;
+                axisY = 128 * Zoom;
             }
             int mx = int.MinValue, my = int.MinValue;
-            foreach (tile dom in f.tiles) {
-                current = dom;
+            foreach (tile current in f.tiles) {
                 if (current.x > mx) mx = current.x;
                 if (current.y > my) my = current.y;
             }
-            IEnumerator<hitbox> iehitbox = (IEnumerator<hitbox>)Dyzen.hbp.hbs.GetEnumerator ();
+            IEnumerator<hitbox> iehitbox = Dyzen.hbp.hbs.GetEnumerator ();
             iehitbox.Reset ();
             // A mirrored hitbox keeps its distance from the far edge of the frame's last tile.
             // This distance is "resta", and it is measured again from the mirrored edge 2*axis -
             // max.
-            int px = 2 * minx - mx, py = 2 * miny - my, resta = 0;
+            int px = 2 * axisX - mx, py = 2 * axisY - my, resta = 0;
             Rectangle rect;
             Pen pen;
             while (iehitbox.MoveNext ()) {
@@ -585,8 +582,7 @@ namespace Dyzen_V_0._5 {
                     pen.Dispose ();
                 }
             }
-            foreach (tile dom in seleccionados) {
-                current = dom;
+            foreach (tile current in seleccionados) {
                 myBuffer.Graphics.DrawRectangle (Pens.Red, new Rectangle (current.x, current.y, Dyzen.tilesize * Zoom, Dyzen.tilesize * Zoom));
             }
             myBuffer.Render (pe.Graphics);

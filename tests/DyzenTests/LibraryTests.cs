@@ -11,7 +11,7 @@ namespace DyzenTests
     public class LibraryTests
     {
         [Fact]
-        public void paletteChannelsReadBackThroughSetRed()
+        public void paletteChannelsReadBackThroughSetChannels()
         {
             palette.palToPalette(File.ReadAllBytes(ui.pal("lib.pal")));
             palette.getColors()[3, 10] = Color.FromArgb(171, 5, 250);
